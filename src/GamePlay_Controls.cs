@@ -1,0 +1,124 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+/// <summary>
+/// Level UI: shows the pause, clear and fail panels, records progress and requests ads.
+/// </summary>
+public class GamePlay_Controls : MonoBehaviour {
+
+    public GameObject Paused;
+    public GameObject Cleared;
+    public GameObject Failed;
+
+    public GameObject QuestBtn;
+    private bool DissBool = false;
+
+    public GameObject[] Controls;
+   
+    AudioSource[] AllAudioSource;
+
+    private bool ads;
+    private bool C_ads;
+
+    void Start () {
+        for (int i = 0; i < Controls.Length; i++)
+        {
+            Controls[i].SetActive(false);
+        }
+        // Controls stay hidden for 10 s; Invoke runs on scaled time, so a timeScale of 0 holds
+        // this back.
+        Invoke("GameON", 10f);
+        C_ads = true;
+    }
+	
+	void Update () {
+		
+	}
+
+    public void Cleared_Level()
+    {
+        // A timeScale of 0 halts physics and scaled Invoke timers.
+        Time.timeScale = 0;
+        Cleared.SetActive(true);
+        // Stores 1 under the scene name; GUIScript unlocks a button when the key "level_N" is 1,
+        // so scene names must follow that pattern.
+        PlayerPrefs.SetInt(SceneManager.GetActiveScene().name, 1);
+        // C_ads is shared by clear and fail, so only the first of the two requests an ad per scene
+        // load.
+        if (C_ads)
+        {
+            AdsCallerManager.Instance.LevelCompleteAdCall();
+            C_ads = false;
+        }
+    }
+    public void Failed_Level()
+    {
+        Time.timeScale = 0;
+        Failed.SetActive(true);
+        StopAllAudio();
+        if (C_ads)
+        {
+            AdsCallerManager.Instance.LevelFailedAdCall();
+            C_ads = false;
+        }
+    }
+    public void Next()
+    {
+        // Loads the next build index; the last scene in the build settings has none after it.
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
+    }
+    public void Menubutton()
+    {
+        SceneManager.LoadScene(0,LoadSceneMode.Single);
+    }
+    public void Restart()
+    {
+        int level;
+        level = SceneManager.GetActiveScene().buildIndex;
+        SceneManager.LoadScene(level, LoadSceneMode.Single);
+    }
+    public void QuestBtnOnClick()
+    {
+        // Both branches set timeScale to 1; the flag only toggles whether QuestBtn is shown.
+        if (DissBool == true)
+        {
+            QuestBtn.SetActive(true);
+            Time.timeScale = 1f;
+            DissBool = false;
+        }
+        else if (DissBool == false)
+        {
+            QuestBtn.SetActive(false);
+            Time.timeScale = 1f;
+            DissBool = true;
+        }
+    }
+    void GameON()
+    {
+        for (int i = 0; i < Controls.Length; i++)
+        {
+            Controls[i].SetActive(true);
+        }
+    }
+    public void StopAllAudio()
+    {
+        AllAudioSource = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+        foreach (var audioS in AllAudioSource)
+        {
+            audioS.Stop();
+        }
+    }
+    public void Pause_OnClick()
+    {
+        Paused.SetActive(true);
+
+        // Set just before the check, so a pause ad is requested on every click.
+        ads = true;
+        if (ads)
+        {
+            AdsCallerManager.Instance.PauseAdCall();
+            ads = false;
+        }
+    }
+
+}
