@@ -69,6 +69,8 @@ public class GamePlay_Controls : MonoBehaviour {
     }
     public void Menubutton()
     {
+        // Lets time run again, or the menu's Loading would wait on a stopped Invoke.
+        Time.timeScale = 1f;
         SceneManager.LoadScene(0,LoadSceneMode.Single);
     }
     public void Restart()

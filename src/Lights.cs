@@ -12,7 +12,7 @@ public class Lights : MonoBehaviour
     void Update()
     {
         // Starts a new Back coroutine every frame; myLight needs at least two entries.
-        StartCoroutine("Back", 1.5f);
+        StartCoroutine("Back");
     }
     public IEnumerator Back()
     {
