@@ -21,7 +21,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<Object> Dying = new List<Object>();
         internal static int ActiveScene, Frame, SceneToLoad = -1;
-        internal static bool LoadSingle;
         internal static double Now;
         static readonly List<Timer> timers = new List<Timer>();
 
@@ -98,11 +97,8 @@ namespace UnityEngine
             {
                 int index = SceneToLoad;
                 SceneToLoad = -1;
-                if (LoadSingle)
-                {
-                    Objects.ToList().ForEach(Kill);
-                    ActiveScene = index;
-                }
+                Objects.ToList().ForEach(Kill);
+                ActiveScene = index;
                 OnSceneLoad?.Invoke(index);
             }
         }

@@ -67,7 +67,7 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        // Loads at the end of the frame, as Unity does.
+        // Loads at the end of the frame, as Unity does; the scripts load only in Single mode.
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
         {
             if (sceneBuildIndex < 0 || sceneBuildIndex >= Engine.Scenes.Length)
@@ -76,7 +76,6 @@ namespace UnityEngine.SceneManagement
                 return;
             }
             Engine.SceneToLoad = sceneBuildIndex;
-            Engine.LoadSingle = mode == LoadSceneMode.Single;
         }
 
         public static Scene GetActiveScene()
