@@ -28,7 +28,7 @@ static class Program
         if (index == 0)
         {
             menu = Make("Menu").AddComponent<GUIScript>();
-            menu.Levels = Enumerable.Range(2, 15).Select(n => Make("Level " + n + " button").AddComponent<Button>()).ToArray();
+            menu.Levels = Enumerable.Range(1, 15).Select(n => Make("Level " + n + " button").AddComponent<Button>()).ToArray();
             menu.Play_Level = Make("Play_Level", active: false);
             menu.Exit = Make("Exit", active: false);
             return;
@@ -67,7 +67,7 @@ static class Program
         Engine.OnSceneLoad = Build;
         SceneManager.LoadScene(0);
         Engine.Run(0.04f);
-        Console.WriteLine("Menu: level 2's button interactable: " + menu.Levels[0].interactable);
+        Console.WriteLine("Menu: level 1's button interactable: " + menu.Levels[0].interactable + "; level 2's: " + menu.Levels[1].interactable);
         menu.LevelsOnClick(0);
         menu.Loading();
         Console.WriteLine("Level 1, Play: Play_Level shown: " + menu.Play_Level.activeSelf + "; ads: " + string.Join(", ", Engine.AdsShown));
@@ -89,6 +89,6 @@ static class Program
         Console.WriteLine("3 s later: Cleared shown: " + hud.Cleared.activeSelf + "; level_1 saved: " + PlayerPrefs.GetInt("level_1") + "; ads: " + string.Join(", ", Engine.AdsShown));
         hud.Menubutton();
         Engine.Run(0.04f);
-        Console.WriteLine("Menu: active scene " + SceneManager.GetActiveScene().name + "; level 2's button interactable: " + menu.Levels[0].interactable);
+        Console.WriteLine("Menu: active scene " + SceneManager.GetActiveScene().name + "; level 2's button interactable: " + menu.Levels[1].interactable);
     }
 }

@@ -163,9 +163,8 @@ public class Animal_attack : MonoBehaviour
     }
     IEnumerator AttackAnimation()
     {
-        // Uses the Animation on this object, not the one on model.
-        GetComponent<Animation>().CrossFade(attackAnim.name);
-        yield return new WaitForSeconds(GetComponent<Animation>()[attackAnim.name].length);
+        model.GetComponent<Animation>().CrossFade(attackAnim.name);
+        yield return new WaitForSeconds(model.GetComponent<Animation>()[attackAnim.name].length);
     }
     private void OnGUI()
     {

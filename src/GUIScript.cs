@@ -34,10 +34,11 @@ public class GUIScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Rechecked every frame; missing keys read as 0, so every button starts locked.
+        // Rechecked every frame; the first button is always open, and each other opens once the
+        // level before it is cleared (missing keys read as 0).
         for (int i = 0; i < levelget.Length; i++)
         {
-            if (PlayerPrefs.GetInt(levelget[i]).Equals(1))
+            if (i == 0 || PlayerPrefs.GetInt(levelget[i - 1]).Equals(1))
             {
                 Levels[i].interactable = true;
             }

@@ -40,8 +40,8 @@ public class GamePlay_Controls : MonoBehaviour {
         // A timeScale of 0 halts physics and scaled Invoke timers.
         Time.timeScale = 0;
         Cleared.SetActive(true);
-        // Stores 1 under the scene name; GUIScript unlocks a button when the key "level_N" is 1,
-        // so scene names must follow that pattern.
+        // Stores 1 under the scene name; GUIScript unlocks the next button when the key "level_N"
+        // is 1, so scene names must follow that pattern.
         PlayerPrefs.SetInt(SceneManager.GetActiveScene().name, 1);
         // C_ads is shared by clear and fail, so only the first of the two requests an ad per scene
         // load.
@@ -64,6 +64,7 @@ public class GamePlay_Controls : MonoBehaviour {
     }
     public void Next()
     {
+        Time.timeScale = 1f;
         // Loads the next build index; the last scene in the build settings has none after it.
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
     }
@@ -77,6 +78,7 @@ public class GamePlay_Controls : MonoBehaviour {
     {
         int level;
         level = SceneManager.GetActiveScene().buildIndex;
+        Time.timeScale = 1f;
         SceneManager.LoadScene(level, LoadSceneMode.Single);
     }
     public void QuestBtnOnClick()
@@ -113,6 +115,7 @@ public class GamePlay_Controls : MonoBehaviour {
     public void Pause_OnClick()
     {
         Paused.SetActive(true);
+        Time.timeScale = 0;
 
         // Set just before the check, so a pause ad is requested on every click.
         ads = true;

@@ -19,7 +19,7 @@ public class Lights : MonoBehaviour
         myLight[0].SetActive(false);
         myLight[1].SetActive(true);
         yield return new WaitForSeconds(2);
-        myLight[1].SetActive(true);
-        myLight[0].SetActive(false);
+        myLight[1].SetActive(false);
+        myLight[0].SetActive(true);
     }
 }

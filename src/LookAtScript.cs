@@ -49,8 +49,9 @@ public class LookAtScript : MonoBehaviour
                 HitTextureee.SetActive(true);
                 CamShake.enabled = true;
                 Attack();
-                // The overlay and shake are turned on every frame under 2, and each frame queues
-                // another OffAgain, so they clear for good only 3 s after attacks stop.
+                // The overlay and shake are turned on every frame under 2, and each frame moves the
+                // one pending OffAgain on, so they clear 3 s after attacks stop.
+                CancelInvoke("OffAgain");
                 Invoke("OffAgain", 3f);
             }
         }

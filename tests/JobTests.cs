@@ -67,10 +67,13 @@ public class JobTests
     public void Menu_unlocks_saved_levels_and_loads_the_chosen_one_after_Loading()
     {
         Load(0);
-        PlayerPrefs.SetInt("level_2", 1);
+        Engine.Step();
+        Assert.True(menu.Levels[0].interactable);
+        Assert.False(menu.Levels[1].interactable);
+        PlayerPrefs.SetInt("level_1", 1);
         Engine.Step();
         Assert.True(menu.Levels[1].interactable);
-        Assert.False(menu.Levels[0].interactable);
+        Assert.False(menu.Levels[2].interactable);
         menu.LevelsOnClick(1);
         Assert.True(menu.Play_Level.activeSelf);
         menu.Loading();
@@ -126,6 +129,7 @@ public class JobTests
         hud.Pause_OnClick();
         hud.Pause_OnClick();
         Assert.True(hud.Paused.activeSelf);
+        Assert.Equal(0, Time.timeScale);
         Assert.Equal(new[] { "pause", "pause" }, Engine.AdsShown);
     }
 
@@ -143,7 +147,7 @@ public class JobTests
         Assert.Equal(new[] { "level_complete" }, Engine.AdsShown);
         hud.Menubutton();
         Load(0);
-        Assert.True(menu.Levels[0].interactable);
+        Assert.True(menu.Levels[1].interactable);
         menu.LevelsOnClick(0);
         menu.Loading();
         Engine.Run(5);
@@ -154,13 +158,20 @@ public class JobTests
     public void Next_loads_the_next_scene_and_Restart_reloads_this_one()
     {
         var hud = Level();
+        Engine.Step();
+        hud.Failed_Level();
         hud.Restart();
         Engine.Step();
         Assert.False(hud);
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
-        Make().AddComponent<GamePlay_Controls>().Next();
+        Assert.Equal(1, Time.timeScale);
+        hud = Level();
+        Engine.Step();
+        hud.Cleared_Level();
+        hud.Next();
         Engine.Step();
         Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -184,9 +195,9 @@ public class JobTests
         var animal = Make();
         animal.transform.position = new Vector3(0, 0, z);
         animal.AddComponent<Rigidbody>();
-        animal.AddComponent<Animation>();
         var chaser = animal.AddComponent<Animal_attack>();
-        chaser.model = chaser.animalForDist = chaser.RayCube = animal.transform;
+        chaser.animalForDist = chaser.RayCube = animal.transform;
+        chaser.model = Make().AddComponent<Animation>().transform;
         chaser.moveAnim = new AnimationClip { name = "walk" };
         chaser.attackAnim = new AnimationClip { name = "attack" };
         chaser.idleAnim = new AnimationClip { name = "idle" };
@@ -201,7 +212,7 @@ public class JobTests
         var hud = Level();
         Touch("Player");
         var chaser = Chaser(10);
-        var animation = chaser.GetComponent<Animation>();
+        var animation = chaser.model.GetComponent<Animation>();
         Animal_attack.isEnemyHitDown = false;
         Engine.Step();
         Assert.Equal(9.9f, chaser.transform.position.z, 3);
@@ -267,6 +278,10 @@ public class JobTests
         Assert.True(look.HitTextureee.activeSelf && look.CamShake.enabled && look.Source.isPlaying);
         Assert.True(enemy.GetComponent<Animation>().IsPlaying("attack"));
         Assert.Equal(0.99f, look.health.fillAmount, 3);
+        player.enabled = false;
+        Engine.Run(3.1f);
+        Assert.True(look.HitTextureee.activeSelf && look.CamShake.enabled);
+        player.enabled = true;
         player.transform.position = new Vector3(0, 0, 100);
         Engine.Run(2.9f);
         Assert.True(look.HitTextureee.activeSelf);
@@ -586,13 +601,16 @@ public class JobTests
     }
 
     [Fact]
-    public void Lights_keep_light_0_off_and_light_1_on()
+    public void Lights_turn_light_0_off_and_light_1_on_and_back_after_2s()
     {
         var lights = Make().AddComponent<Lights>();
         lights.myLight = new[] { Make(), Make(active: false) };
-        Engine.Run(3);
+        Engine.Run(1);
         Assert.False(lights.myLight[0].activeSelf);
         Assert.True(lights.myLight[1].activeSelf);
+        Engine.Run(2);
+        Assert.True(lights.myLight[0].activeSelf);
+        Assert.False(lights.myLight[1].activeSelf);
     }
 
     [Fact]

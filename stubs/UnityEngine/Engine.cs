@@ -30,6 +30,7 @@ namespace UnityEngine
             public double Due;
             public int Frame;
             public Action Run;
+            public string Name;
         }
 
         public static void Reset()
@@ -109,9 +110,14 @@ namespace UnityEngine
             return Objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
         }
 
-        internal static void Schedule(Object owner, float seconds, Action run)
+        internal static void Schedule(Object owner, float seconds, Action run, string name = null)
         {
-            timers.Add(new Timer { Owner = owner, Due = Now + seconds, Frame = Frame, Run = run });
+            timers.Add(new Timer { Owner = owner, Due = Now + seconds, Frame = Frame, Run = run, Name = name });
+        }
+
+        internal static void Cancel(Object owner, string name)
+        {
+            timers.RemoveAll(t => ReferenceEquals(t.Owner, owner) && t.Name == name);
         }
 
         internal static void Resume(MonoBehaviour owner, IEnumerator routine)
@@ -276,7 +282,12 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.Schedule(this, time, () => Engine.Send(this, methodName));
+            Engine.Schedule(this, time, () => Engine.Send(this, methodName), methodName);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Engine.Cancel(this, methodName);
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
