@@ -99,7 +99,7 @@ public class Animal_attack : MonoBehaviour
                 Vector3 forward = _me.TransformDirection(0, 0, localSpeed);
                 // Moves localSpeed units per second along the facing; at 5 and a 0.02 s frame that
                 // is 0.1 units.
-                GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+                GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward * Time.deltaTime);
 
                 model.GetComponent<Animation>().Play(moveAnim.name);
             }
@@ -136,7 +136,7 @@ public class Animal_attack : MonoBehaviour
 
         // move towards player  
         Vector3 forward = _me.TransformDirection(0, 0, localSpeed);
-        GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + forward * Time.deltaTime);
+        GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + forward * Time.deltaTime);
 
         if (model.GetComponent<Animation>().IsPlaying(attackAnim.name))
         {
@@ -178,7 +178,7 @@ public class Animal_attack : MonoBehaviour
         // The temporary object is destroyed after clip.length seconds, so clip must be non-null.
         GameObject go = new GameObject("One shot audio");
         go.transform.position = position;
-        AudioSource source = (AudioSource)go.AddComponent<AudioSource>();
+        AudioSource source = go.AddComponent<AudioSource>();
         source.clip = clip;
         source.volume = volume;
         source.minDistance = 20;
