@@ -76,10 +76,8 @@ public class GamePlay_Controls : MonoBehaviour {
     }
     public void Restart()
     {
-        int level;
-        level = SceneManager.GetActiveScene().buildIndex;
         Time.timeScale = 1f;
-        SceneManager.LoadScene(level, LoadSceneMode.Single);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex, LoadSceneMode.Single);
     }
     public void QuestBtnOnClick()
     {

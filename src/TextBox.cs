@@ -29,8 +29,8 @@ public class TextBox : MonoBehaviour {
 
     public void ClearThis()        // USED FOR LOADING THE NEW LEVEL
     {
-        // Needs a GamePlay_Controls in the scene; with none, onn is null and the next line throws.
-        GamePlay_Controls onn=FindObjectOfType<GamePlay_Controls>();
-        onn.Cleared_Level();
+        // Needs a GamePlay_Controls in the scene; with none, FindObjectOfType returns null and this
+        // throws.
+        FindObjectOfType<GamePlay_Controls>().Cleared_Level();
     }
 }
