@@ -12,7 +12,6 @@ public class GUIScript : MonoBehaviour
 
     public string[] levelget;
 
-    bool ads;
     bool loadads;
 
     // Use this for initialization
@@ -78,13 +77,8 @@ public class GUIScript : MonoBehaviour
         Exit.SetActive(true);
 
 
-        // Set just before the check, so an ad is requested on every exit click.
-        ads = true;
-        if (ads)
-        {
-            AdsCallerManager.Instance.LevelCompleteAdCall();
-            ads = false;
-        }
+        // An ad is requested on every exit click.
+        AdsCallerManager.Instance.LevelCompleteAdCall();
     }
     public void RateUS()
     {

@@ -17,7 +17,6 @@ public class GamePlay_Controls : MonoBehaviour {
    
     AudioSource[] AllAudioSource;
 
-    private bool ads;
     private bool C_ads;
 
     void Start () {
@@ -115,13 +114,8 @@ public class GamePlay_Controls : MonoBehaviour {
         Paused.SetActive(true);
         Time.timeScale = 0;
 
-        // Set just before the check, so a pause ad is requested on every click.
-        ads = true;
-        if (ads)
-        {
-            AdsCallerManager.Instance.PauseAdCall();
-            ads = false;
-        }
+        // A pause ad is requested on every click.
+        AdsCallerManager.Instance.PauseAdCall();
     }
 
 }
