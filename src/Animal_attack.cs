@@ -152,7 +152,7 @@ public class Animal_attack : MonoBehaviour
                     health.fillAmount = health.fillAmount - 0.001f;
                     if (health.fillAmount < 0.001f)
                     {
-                        // Update keeps calling this after the bar empties; the C_ads flag in
+                        // Update keeps calling this after the bar empties; the levelEndAd flag in
                         // GamePlay_Controls limits the ad to one call.
                         FindObjectOfType<GamePlay_Controls>().Failed_Level();
                     }

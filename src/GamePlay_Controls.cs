@@ -11,13 +11,13 @@ public class GamePlay_Controls : MonoBehaviour {
     public GameObject Failed;
 
     public GameObject QuestBtn;
-    private bool DissBool = false;
+    private bool questHidden = false;
 
     public GameObject[] Controls;
    
     AudioSource[] AllAudioSource;
 
-    private bool C_ads;
+    private bool levelEndAd;
 
     void Start () {
         for (int i = 0; i < Controls.Length; i++)
@@ -27,7 +27,7 @@ public class GamePlay_Controls : MonoBehaviour {
         // Controls stay hidden for 10 s; Invoke runs on scaled time, so a timeScale of 0 holds
         // this back.
         Invoke("GameON", 10f);
-        C_ads = true;
+        levelEndAd = true;
     }
 	
 	void Update () {
@@ -42,12 +42,12 @@ public class GamePlay_Controls : MonoBehaviour {
         // Stores 1 under the scene name; GUIScript unlocks the next button when the key "level_N"
         // is 1, so scene names must follow that pattern.
         PlayerPrefs.SetInt(SceneManager.GetActiveScene().name, 1);
-        // C_ads is shared by clear and fail, so only the first of the two requests an ad per scene
-        // load.
-        if (C_ads)
+        // levelEndAd is shared by clear and fail, so only the first of the two requests an ad per
+        // scene load.
+        if (levelEndAd)
         {
             AdsCallerManager.Instance.LevelCompleteAdCall();
-            C_ads = false;
+            levelEndAd = false;
         }
     }
     public void Failed_Level()
@@ -55,10 +55,10 @@ public class GamePlay_Controls : MonoBehaviour {
         Time.timeScale = 0;
         Failed.SetActive(true);
         StopAllAudio();
-        if (C_ads)
+        if (levelEndAd)
         {
             AdsCallerManager.Instance.LevelFailedAdCall();
-            C_ads = false;
+            levelEndAd = false;
         }
     }
     public void Next()
@@ -81,17 +81,17 @@ public class GamePlay_Controls : MonoBehaviour {
     public void QuestBtnOnClick()
     {
         // Both branches set timeScale to 1; the flag only toggles whether QuestBtn is shown.
-        if (DissBool == true)
+        if (questHidden == true)
         {
             QuestBtn.SetActive(true);
             Time.timeScale = 1f;
-            DissBool = false;
+            questHidden = false;
         }
-        else if (DissBool == false)
+        else if (questHidden == false)
         {
             QuestBtn.SetActive(false);
             Time.timeScale = 1f;
-            DissBool = true;
+            questHidden = true;
         }
     }
     void GameON()

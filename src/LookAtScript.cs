@@ -82,7 +82,7 @@ public class LookAtScript : MonoBehaviour
                 Source.PlayOneShot(Sound);
                 if (health.fillAmount < 0.01f)
                 {
-                    // Called on every frame after the bar empties; the C_ads flag in
+                    // Called on every frame after the bar empties; the levelEndAd flag in
                     // GamePlay_Controls limits the ad to one call.
                     FindObjectOfType<GamePlay_Controls>().Failed_Level();
                 }
