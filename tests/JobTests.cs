@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test for each job in shared/jobs.md, with the branches that it rests on; each builds the
+/// One test for each job of the scripts, with the branches that it rests on; each builds the
 /// objects that a scene would, steps the engine stand-in and delivers the trigger or the click.
 /// </summary>
 public class JobTests
